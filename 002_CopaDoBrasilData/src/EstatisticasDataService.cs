@@ -20,7 +20,7 @@ namespace CopaDoBrasil.Data
                 HttpClient http = new HttpClient();
                 // The random Guid query value makes each URL unique, so no cached HTTP response is
                 // reused. GetStringAsync throws on a non-success status, which ends as null.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/artilheiros.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "artilheiros.json?id=" + Guid.NewGuid().ToString()));
             }
             catch (Exception)
             {

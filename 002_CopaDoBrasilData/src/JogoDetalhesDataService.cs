@@ -20,7 +20,7 @@ namespace CopaDoBrasil.Data
                 HttpClient http = new HttpClient();
                 // Filename is concatenated unescaped into the path; a value that forms no valid
                 // URI throws and returns null.
-                var response = await http.GetAsync(new Uri("https://dados-torneio.example/json/data/jogos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "jogos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 // Unlike GetStringAsync, a non-success status is not an exception here; it falls
                 // through with result still null.
@@ -44,7 +44,7 @@ namespace CopaDoBrasil.Data
             try
             {
                 HttpClient http = new HttpClient();
-                var response = await http.GetAsync(new Uri("https://dados-torneio.example/json/data/escalacao/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "escalacao/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -66,7 +66,7 @@ namespace CopaDoBrasil.Data
             try
             {
                 HttpClient http = new HttpClient();
-                var response = await http.GetAsync(new Uri("https://dados-torneio.example/json/data/videos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "videos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 if (response.IsSuccessStatusCode)
                 {

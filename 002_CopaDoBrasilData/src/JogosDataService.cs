@@ -19,7 +19,7 @@ namespace CopaDoBrasil.Data
             {
                 HttpClient http = new HttpClient();
                 // Fresh Guid per call defeats HTTP caching so config changes show up at once.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/_config.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_config.json?id=" + Guid.NewGuid().ToString()));
 
             }
             catch (Exception)
@@ -56,7 +56,7 @@ namespace CopaDoBrasil.Data
                 HttpClient http = new HttpClient();
                 // fase selects the file, e.g. "final" requests "final.json"; it goes unescaped
                 // into the path.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/" + fase + ".json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + fase + ".json?id=" + Guid.NewGuid().ToString()));
                 
             }
             catch (Exception)

@@ -18,7 +18,7 @@ namespace CopaDoBrasil.Data
             {
                 HttpClient http = new HttpClient();
                 // Guid query value forces a fresh download on every call.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/noticias.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "noticias.json?id=" + Guid.NewGuid().ToString()));
 
             }
             catch (Exception)

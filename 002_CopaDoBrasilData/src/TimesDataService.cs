@@ -20,7 +20,7 @@ namespace CopaDoBrasil.Data
             {
                 HttpClient http = new HttpClient();
                 // Any network or status error is swallowed and returned as null.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/times.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "times.json?id=" + Guid.NewGuid().ToString()));
 
             }
             catch (Exception)

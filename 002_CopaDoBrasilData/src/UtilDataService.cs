@@ -15,7 +15,7 @@ namespace CopaDoBrasil.Data
             {
                 HttpClient http = new HttpClient();
                 // Alert messages are re-downloaded on each call, bypassing caches via the Guid.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/_mensagensAlertas.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_mensagensAlertas.json?id=" + Guid.NewGuid().ToString()));
             }
             catch (Exception)
             {
@@ -29,7 +29,7 @@ namespace CopaDoBrasil.Data
             {
                 HttpClient http = new HttpClient();
                 // Same request as the config fetch in JogosDataService; null on any failure.
-                return await http.GetStringAsync(new Uri("https://dados-torneio.example/json/data/_config.json?id=" + Guid.NewGuid().ToString()));
+                return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_config.json?id=" + Guid.NewGuid().ToString()));
             }
             catch (Exception)
             {
