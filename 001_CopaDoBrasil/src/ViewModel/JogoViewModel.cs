@@ -1,5 +1,4 @@
 using CopaDoBrasil.Model;
-using CopaDoBrasil.Services;
 using MvvmCross.ViewModels;
 using Plugin.Connectivity;
 using System;
@@ -550,8 +549,8 @@ namespace CopaDoBrasil.ViewModel
                 }
                 // Unlike in LoadData, these steps are awaited one after another, so each finishes
                 // before the next begins.
-                await EventosJogoAsync(false, isOnline, jogoDetalhe);
                 await DetalhesJogoAsync(isOnline, jogoDetalhe);
+                await EventosJogoAsync(false, isOnline, jogoDetalhe);
                 await EscalacaoJogoAsync(false, isOnline, jogoDetalhe);
                 IsWorkingDetalhes = false;
             }
