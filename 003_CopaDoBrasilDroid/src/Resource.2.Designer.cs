@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace CopaDoBrasil.Droid {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
     public partial class Resource {
         
         public class Drawable {
@@ -1268,6 +1267,48 @@ namespace CopaDoBrasil.Droid {
             
             // aapt resource value: 0x7f0801b0
             public const int ypiranga_rs = 2131231152;
+            
+            // aapt resource value: 0x7f0801b1
+            public const int bg_blue_radius_10dp = 2131231153;
+            
+            // aapt resource value: 0x7f0801b2
+            public const int bg_gray_radius_10dp = 2131231154;
+            
+            // aapt resource value: 0x7f0801b3
+            public const int chuteira_w = 2131231155;
+            
+            // aapt resource value: 0x7f0801b4
+            public const int chuteira_y = 2131231156;
+            
+            // aapt resource value: 0x7f0801b5
+            public const int escalacao = 2131231157;
+            
+            // aapt resource value: 0x7f0801b6
+            public const int escalacao_off = 2131231158;
+            
+            // aapt resource value: 0x7f0801b7
+            public const int futebol1 = 2131231159;
+            
+            // aapt resource value: 0x7f0801b8
+            public const int futebol_off = 2131231160;
+            
+            // aapt resource value: 0x7f0801b9
+            public const int futebol_w = 2131231161;
+            
+            // aapt resource value: 0x7f0801ba
+            public const int futebol_y = 2131231162;
+            
+            // aapt resource value: 0x7f0801bb
+            public const int noticia_w = 2131231163;
+            
+            // aapt resource value: 0x7f0801bc
+            public const int noticia_y = 2131231164;
+            
+            // aapt resource value: 0x7f0801bd
+            public const int time_w = 2131231165;
+            
+            // aapt resource value: 0x7f0801be
+            public const int time_y = 2131231166;
             
             // aapt resource value: 0x7f080007
             public const int _4dejulho_pi = 2131230727;

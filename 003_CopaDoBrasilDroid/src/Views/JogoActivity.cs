@@ -153,9 +153,11 @@ namespace CopaDoBrasil.Droid.Views
 
             tabLayout = FindViewById<TabLayout>(Resource.Id.tabs);
             tabLayout.SetupWithViewPager(_viewPager);
+            tabLayout.TabSelected += (sender, e) => ChangeIcon(e.Tab.Position);
             // The first tab's title is replaced here after SetupWithViewPager, so the "Teste"
             // title in the list is never seen.
             tabLayout.GetTabAt(0).SetText("Lances");
+            ChangeIcon(0);
             var connectivity = Util.NetWorkAvailable();
             if (!connectivity)
             {
