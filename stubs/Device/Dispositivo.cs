@@ -69,11 +69,16 @@ namespace Stubs.Device
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = Cultura;
             var app = Assembly.Load(AssemblyApp);
             Hospedeiro.CarregarApp(app);
-            var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
+            launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + AssemblyApp);
-            Hospedeiro.Fila.Post(_ => Application.Context.StartActivity(new Intent(Application.Context, launcher)), null);
+            Abrir();
             RunUntilIdle();
         }
+
+        Type launcher;
+
+        // The app's icon: starts the launcher activity.
+        void Abrir() { Hospedeiro.Fila.Post(_ => Application.Context.StartActivity(new Intent(Application.Context, launcher)), null); }
 
         // Runs the main looper until the app is idle; false if it was still busy at the time limit.
         public bool RunUntilIdle()
@@ -113,6 +118,12 @@ namespace Stubs.Device
             {
                 if (arg != "on" && arg != "off") return "use: net on|off";
                 CrossConnectivity.Current.IsConnected = arg == "on";
+                return null;
+            }
+            if (nome == "start")
+            {
+                if (a != null) return "o app já está aberto";
+                Abrir();
                 return null;
             }
             if (a == null) return "nenhuma tela aberta";
@@ -182,7 +193,7 @@ namespace Stubs.Device
                         return null;
                     }
                 default:
-                    return "comando desconhecido: " + nome + " (tap, row, tab, menu, back, up, dialog, net, wait, quit)";
+                    return "comando desconhecido: " + nome + " (tap, row, tab, menu, back, up, dialog, net, start, wait, quit)";
             }
         }
 
