@@ -303,38 +303,21 @@ namespace CopaDoBrasil.ViewModel
 
         /// <summary>
         /// Online, o texto do servidor, gravado no armazenamento local com o nome que o método
-        /// Offline do serviço lê. Sem rede, ou quando a busca falha ou não traz JSON, a cópia
-        /// gravada. Null quando não há nenhum dos dois.
+        /// Offline do serviço lê. Sem rede, ou quando a busca falha, a cópia gravada. Null quando
+        /// não há nenhum dos dois.
         /// </summary>
         private async Task<string> BuscaDadosAsync(bool isOnline, Func<Task<string>> buscaOnline, Func<Task<string>> buscaOffline, string nomeArquivo)
         {
             if (isOnline)
             {
                 var response = await buscaOnline();
-                if (JsonValido(response))
+                if (!string.IsNullOrEmpty(response))
                 {
                     await GravaArquivoAsync(nomeArquivo, response);
                     return response;
                 }
             }
             return await buscaOffline();
-        }
-
-        private static bool JsonValido(string texto)
-        {
-            if (string.IsNullOrEmpty(texto))
-            {
-                return false;
-            }
-            try
-            {
-                JToken.Parse(texto);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
         }
 
         private async Task GravaArquivoAsync(string nomeArquivo, string conteudo)
