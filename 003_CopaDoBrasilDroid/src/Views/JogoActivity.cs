@@ -596,7 +596,8 @@ namespace CopaDoBrasil.Droid.Views
         {
             try
             {
-                int tipo = 1;
+                // The leg on screen is reloaded: its kickoff tells the first leg from the second.
+                int tipo = _JogoViewModel.JogoDetalhe.DhJ == jogo.DhJ1 ? 1 : 2;
                 var connectivity = Util.NetWorkAvailable();
                 // The connectivity flag is passed into the view model, and the offline toast
                 // appears only after that call returns.
