@@ -249,18 +249,12 @@ namespace CopaDoBrasil.Droid.Views
 
             UtilDroid.SetAnalyticsEvents("Home", "HomeView", this);
 
-            // A restart binds the tabs to the pager again and adds another TabSelected handler.
-            // The handler only updates icons and tabSelected, so running it twice repeats the same
-            // result.
+            // A restart binds the tabs to the pager again. The TabSelected handler added in
+            // OnCreate stays on the same tabs, so adding another would log each tab's analytics
+            // event twice.
             this.tabLayout = FindViewById<TabLayout>(Resource.Id.tabs);
 
             this.tabLayout.SetupWithViewPager(_viewPager);
-
-            this.tabLayout.TabSelected += delegate (object sender, TabLayout.TabSelectedEventArgs e)
-            {
-                var tab = e.Tab;
-                ChangeIcon(tab.Position);
-            };
 
             base.OnRestart();
         }
