@@ -24,6 +24,11 @@ namespace Stubs.Host
         static FilaPrincipal()
         {
             DiagnosticListener.AllListeners.Subscribe(new ObservadorHttp());
+            // A request's Request event and its answer come on pool threads; while the main thread
+            // waits on a pool thread (as under a test runner) a starved pool would let them arrive
+            // after the quiet period, and the app would look idle with a request still pending.
+            ThreadPool.GetMinThreads(out int operarios, out int portas);
+            ThreadPool.SetMinThreads(Math.Max(operarios, 16), Math.Max(portas, 16));
         }
 
         public override SynchronizationContext CreateCopy() => this;
