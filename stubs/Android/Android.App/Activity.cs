@@ -54,7 +54,6 @@ namespace Android.App
 
         public virtual void Finish() { Hospedeiro.Terminar(this); }
 
-        public void RunOnUiThread(Action action) { Hospedeiro.Fila.Executar(action); }
 
         public virtual void OnBackPressed() { Finish(); }
 

@@ -23,8 +23,6 @@ namespace Android.Gms.Ads.Interstitial
 
     public abstract class InterstitialAdLoadCallback : Java.Lang.Object
     {
-        public virtual void OnAdLoaded(InterstitialAd interstitialAd) { }
-
         public virtual void OnAdFailedToLoad(LoadAdError loadAdError) { }
     }
 }

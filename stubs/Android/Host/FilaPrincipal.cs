@@ -54,13 +54,6 @@ namespace Stubs.Host
 
         public override void OperationCompleted() { Interlocked.Decrement(ref operacoes); Pulsar(); }
 
-        // Runs the action on the main thread: right away when called there, else on the next turn.
-        public void Executar(Action acao)
-        {
-            if (Thread.CurrentThread == thread && Current == this) acao();
-            else Post(_ => acao(), null);
-        }
-
         // A task started on behalf of the app (a view model's Initialize) counts as pending work.
         internal void Acompanhar(Task tarefa)
         {

@@ -71,8 +71,6 @@ namespace Stubs.Host
 
         public string NomeId(int id) => nomesIds.TryGetValue(id, out var n) ? n : null;
 
-        public int IdPorNome(string nome) => ids.TryGetValue(nome, out int id) ? id : -1;
-
         public string NomeDrawable(int id) => Nome(drawables, id);
 
         public int IdLayout(string nome) => layouts.TryGetValue(nome, out int id) ? id : 0;
