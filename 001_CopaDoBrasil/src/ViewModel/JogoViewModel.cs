@@ -118,9 +118,11 @@ namespace CopaDoBrasil.ViewModel
         {
             try
             {
-                // Hidden first so that a video from an earlier load does not stay visible while
-                // this one loads or if it fails.
+                // Hidden and cleared first so that a video from an earlier load does not stay
+                // visible, or take the place of this one's link, while this one loads or if it fails.
                 VideoVisibility = false;
+                VideoIdYoutube = null;
+                VideoUrlExt = null;
                 if (isOnline && jogo != null)
                 {
                     JogoDetalhesDataService serv = new JogoDetalhesDataService();
