@@ -17,7 +17,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // The random Guid query value makes each URL unique, so no cached HTTP response is
                 // reused. GetStringAsync throws on a non-success status, which ends as null.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "artilheiros.json?id=" + Guid.NewGuid().ToString()));

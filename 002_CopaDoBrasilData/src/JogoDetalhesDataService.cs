@@ -17,10 +17,10 @@ namespace CopaDoBrasil.Data
 
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Filename is concatenated unescaped into the path; a value that forms no valid
                 // URI throws and returns null.
-                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "jogos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                using var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "jogos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 // Unlike GetStringAsync, a non-success status is not an exception here; it falls
                 // through with result still null.
@@ -43,8 +43,8 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
-                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "escalacao/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                using HttpClient http = new HttpClient();
+                using var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "escalacao/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -65,8 +65,8 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
-                var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "videos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
+                using HttpClient http = new HttpClient();
+                using var response = await http.GetAsync(new Uri(ConfiguracaoDados.UrlDados + "videos/" + filename + ".json?id=" + Guid.NewGuid().ToString()));
 
                 if (response.IsSuccessStatusCode)
                 {

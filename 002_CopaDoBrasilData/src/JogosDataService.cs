@@ -17,7 +17,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Fresh Guid per call defeats HTTP caching so config changes show up at once.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_config.json?id=" + Guid.NewGuid().ToString()));
 
@@ -53,7 +53,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // fase selects the file, e.g. "final" requests "final.json"; it goes unescaped
                 // into the path.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + fase + ".json?id=" + Guid.NewGuid().ToString()));

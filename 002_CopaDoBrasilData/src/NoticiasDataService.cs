@@ -16,7 +16,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Guid query value forces a fresh download on every call.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "noticias.json?id=" + Guid.NewGuid().ToString()));
 

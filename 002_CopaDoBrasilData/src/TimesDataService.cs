@@ -18,7 +18,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Any network or status error is swallowed and returned as null.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "times.json?id=" + Guid.NewGuid().ToString()));
 

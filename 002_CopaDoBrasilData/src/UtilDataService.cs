@@ -13,7 +13,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Alert messages are re-downloaded on each call, bypassing caches via the Guid.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_mensagensAlertas.json?id=" + Guid.NewGuid().ToString()));
             }
@@ -27,7 +27,7 @@ namespace CopaDoBrasil.Data
         {
             try
             {
-                HttpClient http = new HttpClient();
+                using HttpClient http = new HttpClient();
                 // Same request as the config fetch in JogosDataService; null on any failure.
                 return await http.GetStringAsync(new Uri(ConfiguracaoDados.UrlDados + "_config.json?id=" + Guid.NewGuid().ToString()));
             }
