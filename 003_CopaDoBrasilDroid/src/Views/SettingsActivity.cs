@@ -197,7 +197,7 @@ namespace CopaDoBrasil.Droid.Views
 
                 bool alertaGol = (bool)conteudo["alertaGol"];
                 bool alertaGeralMeuTime = (bool)conteudo["alertaGeralMeuTime"];
-                bool alertaGeral = (bool)conteudo["alertaGeral"];
+                alertaGeral = (bool)conteudo["alertaGeral"];
 
                 //Escudo
                 int resourceId = (int)typeof(Resource.Drawable).GetField(escudoTime).GetValue(null);

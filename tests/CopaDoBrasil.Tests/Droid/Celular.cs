@@ -29,7 +29,7 @@ namespace CopaDoBrasil.Tests.Droid
 
         /// <summary>Pasta nova com o arquivo do time favorito de quem já escolheu o time.</summary>
         public static string PastaComTime(string time = "Flamengo", string escudo = "flamengo_rj", bool alertasDoTime = true,
-            bool mostrouPopup = true, double horasDesdeRegistro = 1)
+            bool mostrouPopup = true, double horasDesdeRegistro = 1, bool alertaGeral = true)
         {
             string pasta = ServidorDados.NovaPastaApp();
             var arquivo = new JObject
@@ -38,7 +38,7 @@ namespace CopaDoBrasil.Tests.Droid
                 ["escudoTime"] = escudo,
                 ["alertaGol"] = alertasDoTime,
                 ["alertaGeralMeuTime"] = alertasDoTime,
-                ["alertaGeral"] = true,
+                ["alertaGeral"] = alertaGeral,
             };
             if (mostrouPopup) arquivo["mostrouPopupEscolhaTime"] = true;
             arquivo["updated"] = DateTime.Now.AddHours(-horasDesdeRegistro).ToString(PtBr);

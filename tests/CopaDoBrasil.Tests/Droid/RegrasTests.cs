@@ -66,15 +66,19 @@ namespace CopaDoBrasil.Tests.Droid
         [Fact]
         public void Sem_time_os_alertas_do_time_nao_ligam()
         {
-            var c = Celular.Ligado(Celular.PastaComTime("Nenhum", "_blankescudo", alertasDoTime: false));
+            var c = Celular.Ligado(Celular.PastaComTime("Nenhum", "_blankescudo", alertasDoTime: false, alertaGeral: false));
 
             c.Faz("menu actionSettings");
             c.Faz("tap swtAlertaGol");
             c.Esperar();
             Assert.Contains("Selecione seu time favorito primeiro!", c.D.Toasts);
-            c.Mostra("Switch#swtAlertaGol \"Gols do meu time\" [ ]", "Switch#swtAlertaGeralMeuTime \"Alertas gerais do meu time\" [ ]");
-            Assert.False((bool)JObject.Parse(c.Arquivo("timeFavorito.json"))["alertaGol"]);
-            Assert.Equal(new[] { "geral" }, c.D.Topicos);
+            // O alerta geral desligado no arquivo continua desligado.
+            c.Mostra("Switch#swtAlertaGol \"Gols do meu time\" [ ]", "Switch#swtAlertaGeralMeuTime \"Alertas gerais do meu time\" [ ]",
+                "Switch#swtAlertaGeral \"Alertas gerais da Copa do Brasil\" [ ]");
+            var arquivo = JObject.Parse(c.Arquivo("timeFavorito.json"));
+            Assert.False((bool)arquivo["alertaGol"]);
+            Assert.False((bool)arquivo["alertaGeral"]);
+            Assert.Empty(c.D.Topicos);
             c.SemErros();
         }
 
