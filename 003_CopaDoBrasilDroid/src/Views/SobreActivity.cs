@@ -170,7 +170,7 @@ namespace CopaDoBrasil.Droid.Views
             {
                 UtilDroid.SetAnalyticsEvents("Events", "AboutFeedbackClick", this);
                 Intent emailIntent = new Intent(Android.Content.Intent.ActionSend);
-                emailIntent.SetType("plain/text");
+                emailIntent.SetType("text/plain");
                 emailIntent.PutExtra(Android.Content.Intent.ExtraEmail, new string[] { "support@vendor.example" });
                 emailIntent.PutExtra(Android.Content.Intent.ExtraSubject, "Feedback - Copa do Brasil (Android)");
                 StartActivity(Android.Content.Intent.CreateChooser(emailIntent, ""));

@@ -230,7 +230,7 @@ namespace CopaDoBrasil.Tests.Droid
                 "VIEW https://mobile.twitter.com/examplevendor",
                 "VIEW https://m.facebook.com/examplevendor",
                 "VIEW https://play.google.com/store/apps/developer?id=ExampleVendor",
-                "CHOOSER SEND plain/text EMAIL=support@vendor.example SUBJECT=Feedback - Copa do Brasil (Android)",
+                "CHOOSER SEND text/plain EMAIL=support@vendor.example SUBJECT=Feedback - Copa do Brasil (Android)",
             }, c.D.AbertosFora);
             c.Faz("up");
             c.Em<MainView>();
