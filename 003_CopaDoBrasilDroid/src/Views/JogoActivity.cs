@@ -421,8 +421,8 @@ namespace CopaDoBrasil.Droid.Views
 
         protected override void OnResume()
         {
-            // This runs on every resume, not only the first. Each call that shows the message adds
-            // one more Click handler to the alert text.
+            // This runs on every resume, not only the first. Each call that shows the message
+            // removes the alert text's Click handler before adding it, so one tap opens the link once.
             GetMensagemAlert();
 
             base.OnResume();
@@ -695,14 +695,19 @@ namespace CopaDoBrasil.Droid.Views
                     && !string.IsNullOrEmpty(_JogoViewModel.MensagemJogo) 
                     && txtMensagemAlerta != null)
                 {
-                    llMensagemAlerta.Visibility = ViewStates.Visible;
                     // These colors come from the view model and are parsed here. A malformed value
-                    // throws and is swallowed, which can leave the bar visible and uncoloured.
+                    // throws and is swallowed before the bar is made visible.
                     llMensagemAlerta.SetBackgroundColor(Android.Graphics.Color.ParseColor(_JogoViewModel.CorBackgroundMensagemJogo));
 
                     txtMensagemAlerta.SetTextColor(Android.Graphics.Color.ParseColor(_JogoViewModel.CorMensagemJogo));
                     txtMensagemAlerta.Text = _JogoViewModel.MensagemJogo;
+                    llMensagemAlerta.Visibility = ViewStates.Visible;
+                    txtMensagemAlerta.Click -= TxtMensagemAlerta_Click;
                     txtMensagemAlerta.Click += TxtMensagemAlerta_Click;
+                }
+                else
+                {
+                    llMensagemAlerta.Visibility = ViewStates.Gone;
                 }
             }
             catch (Exception ex)

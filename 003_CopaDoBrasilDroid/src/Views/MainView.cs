@@ -708,16 +708,22 @@ namespace CopaDoBrasil.Droid.Views
 
                 if (this._MainViewModel.VisibilityMensagemHome && !string.IsNullOrEmpty(this._MainViewModel.MensagemHome) && txtMensagemAlerta != null)
                 {
-                    llMensagemAlerta.Visibility = ViewStates.Visible;
                     // The colours come from the server as strings. A value that Color.ParseColor
-                    // rejects throws, and the catch leaves the message unchanged.
+                    // rejects throws before the bar is made visible, and the catch leaves the
+                    // message unchanged.
                     llMensagemAlerta.SetBackgroundColor(Color.ParseColor(this._MainViewModel.CorBackgroundMensagemHome));
                     txtMensagemAlerta.SetTextColor(Color.ParseColor(this._MainViewModel.CorMensagemHome));
                     txtMensagemAlerta.Text = this._MainViewModel.MensagemHome;
+                    llMensagemAlerta.Visibility = ViewStates.Visible;
                     // GetMensagemAlert runs on every resume. Removing the handler before adding it
                     // keeps repeated resumes from stacking several click handlers on the message.
                     txtMensagemAlerta.Click -= TxtMensagemAlerta_Click;
                     txtMensagemAlerta.Click += TxtMensagemAlerta_Click;
+                }
+                else
+                {
+                    // The server turned the message off since it was shown.
+                    llMensagemAlerta.Visibility = ViewStates.Gone;
                 }
             }
             catch (Exception ex)

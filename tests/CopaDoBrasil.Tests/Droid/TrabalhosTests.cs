@@ -68,6 +68,9 @@ namespace CopaDoBrasil.Tests.Droid
             c.Mostra("TextView \"4-3-3\"", "TextView \"4-4-2\"", "MvxListView (11 linhas)", "[9] \"10\" \"Rafael Lima\" \"Luan Freire\" \"10\"",
                 "TextView \"Reservas\"", "[0] \"12\" \"Tiago Rocha\" \"Lucas Prado\" \"12\"");
             c.Faz("tap cdvLinkVideoStreaming");
+            // Outro jogo aberto por uma notificação e fechado: esta tela volta, e o aviso abre uma vez só.
+            c.Abre<JogoActivity>("ObjJogo", Celular.Jogo(2, 1, pn: false));
+            c.Faz("back");
             c.Faz("tap txtMensagemAlerta");
             Assert.Equal(new[] { "VIEW https://www.youtube.com/watch?v=fla-pal-ida", "VIEW https://noticias.example/ao-vivo" }, c.D.AbertosFora);
 
