@@ -180,7 +180,7 @@ namespace CopaDoBrasil.Droid.Views
                 
 
                 // The explicit casts throw if a key is missing or has the wrong type. That
-                // exception reaches SetBannerAppodeal, which has no catch of its own.
+                // exception reaches SetBannerAppodeal, which then falls back to AdMob.
                 bannerAdmob = (bool)jObj["bannerAdmob"];
                 urlBanner = (string)jObj["urlBannerJogo"];
                 return true;
@@ -775,9 +775,16 @@ namespace CopaDoBrasil.Droid.Views
                 t.BottomMargin = 100;
                 _viewPager.LayoutParameters = t;
 
-                bool resultConfig = await GetConfigOnline();
+                bool resultConfig = false;
+                try
+                {
+                    resultConfig = await GetConfigOnline();
+                }
+                catch (Exception ex)
+                {
+                }
                 // The partner banner is used only when the config was read and explicitly disables
-                // AdMob. A fetch that fails falls back to AdMob.
+                // AdMob. A fetch that fails, or a config that can't be read, falls back to AdMob.
                 if (resultConfig && !bannerAdmob)
                 {
                     CarregaBannerPartner();

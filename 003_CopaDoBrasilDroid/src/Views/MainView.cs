@@ -822,10 +822,18 @@ namespace CopaDoBrasil.Droid.Views
         {
             if (!comprouApp)
             {
-                bool banner = await this.GetConfigOnline();
+                bool banner = false;
+                try
+                {
+                    banner = await this.GetConfigOnline();
+                }
+                catch (Exception ex)
+                {
+                }
 
                 // The partner banner is used only when the online config was fetched and says
-                // bannerAdmob is false. An empty config response keeps AdMob.
+                // bannerAdmob is false. An empty config response, or one whose keys can't be read,
+                // keeps AdMob.
                 if (banner && !bannerAdmob)
                 {
                     CarregaBannerPartner();

@@ -360,9 +360,17 @@ namespace CopaDoBrasil.Droid.Views
         {
             if (!comprouApp)
             {
-                bool status = await GetConfigOnline();
+                bool status = false;
+                try
+                {
+                    status = await GetConfigOnline();
+                }
+                catch (Exception)
+                {
+                }
                 // The partner banner is used only when the online config was read and explicitly
-                // turned AdMob off. An empty config falls back to AdMob.
+                // turned AdMob off. An empty config, or one whose keys can't be read, falls back to
+                // AdMob.
                 if (status && bannerAdmob==false)
                 {
                     CarregaBannerPartner();
