@@ -544,12 +544,11 @@ namespace CopaDoBrasil.Droid.Views
                     // 3 is half-time and 4 is full time. Any other value shares an empty message.
                     if (_JogoViewModel.JogoDetalhe.S == null || _JogoViewModel.JogoDetalhe.S == 0)
                     {
-                        // An empty data string leaves dia empty, but the next line still calls
-                        // data.Contains, so a null Dt throws into the catch and nothing is shared.
+                        // An empty or null Dt leaves dia and hora empty.
                         String dia = !string.IsNullOrEmpty(data) ? "dia " + String.Format("{0:dd/MM (dddd)}", Convert.ToDateTime(data)) : string.Empty;
                         // A time of 23:59 marks a date with no set kickoff, so the hour is left
                         // out.
-                        String hora = !data.Contains("23:59") ? " às " + String.Format("{0:HH:mm}", Convert.ToDateTime(data)) : string.Empty;
+                        String hora = !string.IsNullOrEmpty(data) && !data.Contains("23:59") ? " às " + String.Format("{0:HH:mm}", Convert.ToDateTime(data)) : string.Empty;
                         String local = ", no Estádio " + _JogoViewModel.JogoDetalhe.L;
 
                         // local always has its fixed prefix and is never empty, so this branch is
