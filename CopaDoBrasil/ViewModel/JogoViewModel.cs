@@ -129,13 +129,13 @@ namespace CopaDoBrasil.ViewModel
                     JArray aryvideo = null;
 
                     string nomeArquivo = Util.BuscaNomeArquivo(jogo);
-                    var response2 = await serv.BuscaVideoJogoAsync(nomeArquivo);
+                    var response = await serv.BuscaVideoJogoAsync(nomeArquivo);
 
-                    if (!string.IsNullOrEmpty(response2))
+                    if (!string.IsNullOrEmpty(response))
                     {
                         // A response without a "video" array makes the ToString below throw, which
                         // ends in the catch and leaves the video hidden.
-                        aryvideo = (JArray)JObject.Parse(response2)["video"];
+                        aryvideo = (JArray)JObject.Parse(response)["video"];
                         Videos = JsonConvert.DeserializeObject<ObservableCollection<Video>>(aryvideo.ToString());
                         if (Videos != null && Videos.Count > 0)
                         {
@@ -193,7 +193,7 @@ namespace CopaDoBrasil.ViewModel
             jogoDetalhe.S = jogo.SJ1;
             jogoDetalhe.Pnt = jogo.PntJ1;
             // The penalty area shows only when PntJ1 has a value.
-            jogoDetalhe.PenaltiVisible = (!string.IsNullOrEmpty(jogo.PntJ1)) ? true : false;
+            jogoDetalhe.PenaltiVisible = !string.IsNullOrEmpty(jogo.PntJ1);
             jogoDetalhe.Status = Util.BuscaStatusJogo(jogo.DhJ1, jogo.SJ1, jogo.MJ1, jogo.AJ1);
         }
 
@@ -215,7 +215,7 @@ namespace CopaDoBrasil.ViewModel
             jogoDetalhe.S = jogo.SJ2;
             jogoDetalhe.Pnt = jogo.PntJ2;
             // The penalty area shows only when PntJ2 has a value.
-            jogoDetalhe.PenaltiVisible = (!string.IsNullOrEmpty(jogo.PntJ2)) ? true : false;
+            jogoDetalhe.PenaltiVisible = !string.IsNullOrEmpty(jogo.PntJ2);
             jogoDetalhe.Status = Util.BuscaStatusJogo(jogo.DhJ2, jogo.SJ2, jogo.MJ2, jogo.AJ2);
         }
 
@@ -228,7 +228,7 @@ namespace CopaDoBrasil.ViewModel
             try
             {
                 IsWorkingDetalhes = true;
-                JogoDetalhe = jogo ?? null;
+                JogoDetalhe = jogo;
                 IsWorkingDetalhes = false;
             }
             catch (Exception)
@@ -321,7 +321,7 @@ namespace CopaDoBrasil.ViewModel
                                         evento.NomeAssistenteT1 = (!ev.TE.Equals("s") && !string.IsNullOrEmpty(ev.NA)) ? "Assist.: " + ev.NA : ev.NA;
                                     }
                                     // The second line shows only when there is text for it.
-                                    evento.EventoAssistenteVisibilityT1 = (!string.IsNullOrEmpty(evento.NomeAssistenteT1)) ? true : false;
+                                    evento.EventoAssistenteVisibilityT1 = !string.IsNullOrEmpty(evento.NomeAssistenteT1);
                                 }
                                 else
                                 {
@@ -338,7 +338,7 @@ namespace CopaDoBrasil.ViewModel
                                     {
                                         evento.NomeAssistenteT2 = (!ev.TE.Equals("s") && !string.IsNullOrEmpty(ev.NA)) ? "Assist.: " + ev.NA : ev.NA;
                                     }
-                                    evento.EventoAssistenteVisibilityT2 = (!string.IsNullOrEmpty(evento.NomeAssistenteT2)) ? true : false;
+                                    evento.EventoAssistenteVisibilityT2 = !string.IsNullOrEmpty(evento.NomeAssistenteT2);
                                 }
                                 Eventos.Add(evento);
                             }
