@@ -167,12 +167,9 @@ namespace CopaDoBrasil.Droid.Views
 
         private async Task<bool> GetConfigOnline()
         {
-            UtilDataService _UtilDataService = new UtilDataService();
-            string strJson = string.Empty;
+            UtilDataService utilDataService = new UtilDataService();
             JObject jObj = null;
-            _UtilDataService = new UtilDataService();
-            var result = await _UtilDataService.BuscaConfigOnlineAsync();
-            strJson = result;
+            string strJson = await utilDataService.BuscaConfigOnlineAsync();
             // An empty response returns false, and the caller then falls back to AdMob.
             if (!string.IsNullOrEmpty(strJson))
             {
@@ -767,12 +764,12 @@ namespace CopaDoBrasil.Droid.Views
         {
             if (!comprouApp)
             {
-                LinearLayout.LayoutParams t = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
                 // The bottom margin keeps the pager clear of the banner. It is set before the
                 // config fetch, so space is reserved even while the choice is pending.
-                t.BottomMargin = 100;
-                _viewPager.LayoutParameters = t;
+                layoutParams.BottomMargin = 100;
+                _viewPager.LayoutParameters = layoutParams;
 
                 bool resultConfig = false;
                 try

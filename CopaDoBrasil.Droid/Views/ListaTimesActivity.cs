@@ -55,7 +55,7 @@ namespace CopaDoBrasil.Droid.Views
         {
             // e.Position indexes listTimes directly, so the adapter must show the items in the
             // same order and count as this list.
-            Time item = listTimes[(e.Position)];
+            Time item = listTimes[e.Position];
 
             var intent = new Intent(this, typeof(SettingsActivity));
 

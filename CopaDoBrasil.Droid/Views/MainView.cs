@@ -167,14 +167,9 @@ namespace CopaDoBrasil.Droid.Views
         private async Task<bool> GetConfigOnline()
         {
             UtilDataService util = new UtilDataService();
-            string config = string.Empty;
             JObject json = null;
 
-            util = new UtilDataService();
-
-            string configJson = await util.BuscaConfigOnlineAsync();
-
-            config = configJson;
+            string config = await util.BuscaConfigOnlineAsync();
 
             if (!string.IsNullOrEmpty(config))
             {
@@ -518,8 +513,8 @@ namespace CopaDoBrasil.Droid.Views
         {
             var context = this.ApplicationContext;
 
-            MyFirebaseIIDService RegistrationIntentService = new MyFirebaseIIDService();
-            RegistrationIntentService.RegisterPushNotification(context);
+            MyFirebaseIIDService myFirebase = new MyFirebaseIIDService();
+            myFirebase.RegisterPushNotification(context);
         }
 
         private void AvaliarAppPopup()
@@ -665,7 +660,7 @@ namespace CopaDoBrasil.Droid.Views
 
                         // comprouApp has to be set before SetBannerAppodeal, because that method
                         // decides from it whether to show any banner.
-                        this.comprouApp = purchases != null && purchases.Any(p => p.ProductId == productId) ? true : false;
+                        this.comprouApp = purchases != null && purchases.Any(p => p.ProductId == productId);
 
                         this.SetBannerAppodeal();
                     }

@@ -82,21 +82,19 @@ namespace CopaDoBrasil.Droid.Views
         private async Task<bool> GetConfigOnline()
         {
             var utilDataService = new UtilDataService();
-            var data = string.Empty;
 
-            JObject render_page = null;
+            JObject json = null;
 
-            utilDataService = new UtilDataService();
-            data = await utilDataService.BuscaConfigOnlineAsync();
+            var data = await utilDataService.BuscaConfigOnlineAsync();
 
             if (!String.IsNullOrEmpty(data))
             {
-                render_page = JObject.Parse(data);
+                json = JObject.Parse(data);
 
                 // Both values come from the same config JSON. The true result tells the caller the
                 // config was actually read.
-                bannerAdmob = (bool)render_page["bannerAdmob"];
-                urlBanner = (string)render_page["urlBannerNoticia"];
+                bannerAdmob = (bool)json["bannerAdmob"];
+                urlBanner = (string)json["urlBannerNoticia"];
                 return true;
             }
             else
@@ -148,7 +146,7 @@ namespace CopaDoBrasil.Droid.Views
                 if (e.Event.Action == MotionEventActions.Down && urlBanner != null)
                 {
                     var uri = android.Net.Uri.Parse(urlBanner);
-                    var intent = new android.Content.Intent("android.intent.action.VIEW", uri);
+                    var intent = new android.Content.Intent(android.Content.Intent.ActionView, uri);
                     StartActivity(intent);
                     UtilDroid.SetAnalyticsEvents("Banner", "BannerClickNewsItem", this);
                 }

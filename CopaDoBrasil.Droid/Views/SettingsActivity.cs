@@ -347,8 +347,8 @@ namespace CopaDoBrasil.Droid.Views
         {
             try
             {
-                Intent activityescalacao = new Intent(this, typeof(ListaTimesActivity));
-                StartActivity(activityescalacao);
+                Intent intent = new Intent(this, typeof(ListaTimesActivity));
+                StartActivity(intent);
                 // Closes Settings so the club list is the only screen left; coming back opens
                 // Settings again with the chosen club.
                 this.Finish();
